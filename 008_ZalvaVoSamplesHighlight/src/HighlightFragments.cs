@@ -9,7 +9,7 @@ namespace ZalvaVo.Samples.Highlight
 		[STAThread]
 		static void Main(string[] args)
 		{
-			Console.WriteLine("\nSample: SourceTextProvider");
+			Console.WriteLine("\nSample: HighlightFragments");
 			SamplesHelper.CreateIndex();
 			
 			String query = "Micro* prog*";

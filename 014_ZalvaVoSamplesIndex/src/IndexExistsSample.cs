@@ -1,7 +1,7 @@
 using System;
 using ZalvaVo;
 
-using ZalvaVo.Samples.Utils;
+using ZalvaVo.Samples;
 
 namespace ZalvaVo.Samples.Index
 {

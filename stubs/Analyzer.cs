@@ -1,0 +1,50 @@
+// Stand-in for the index engine that SearchEngine drives: the analyzer, which splits text into
+// terms. Written from SearchEngine's calls; compiled into the ZalvaVo library.
+using System.Collections;
+using System.Text.RegularExpressions;
+
+namespace ZalvaVo
+{
+	/// <summary>
+	/// Splits a text into terms.
+	/// </summary>
+	public interface IAnalyzer
+	{
+		/// <summary>The terms of the text, as <see cref="Token"/>s in text order.</summary>
+		ArrayList Tokenize(string text);
+	}
+
+	/// <summary>
+	/// A term and the place in the text that it was read from.
+	/// </summary>
+	public sealed class Token
+	{
+		internal string Text;
+		internal int Start;
+		internal int End;
+
+		internal Token(string text, int start, int end)
+		{
+			Text = text;
+			Start = start;
+			End = end;
+		}
+	}
+
+	/// <summary>
+	/// Lower-case terms made of letters and digits: ".NET" gives net, "C#" gives c.
+	/// </summary>
+	public class Analyzer : IAnalyzer
+	{
+		/// <summary>See <see cref="IAnalyzer.Tokenize"/>.</summary>
+		public ArrayList Tokenize(string text)
+		{
+			ArrayList tokens = new ArrayList();
+			foreach (Match word in Regex.Matches(text, @"[\p{L}\p{Nd}]+"))
+			{
+				tokens.Add(new Token(word.Value.ToLowerInvariant(), word.Index, word.Index + word.Length));
+			}
+			return tokens;
+		}
+	}
+}

@@ -19,15 +19,15 @@ namespace ZalvaVo
 	/// </summary>
 	public sealed class Token
 	{
-		internal string Text;
-		internal int Start;
-		internal int End;
+		internal string text;
+		internal int start;
+		internal int end;
 
 		internal Token(string text, int start, int end)
 		{
-			Text = text;
-			Start = start;
-			End = end;
+			this.text = text;
+			this.start = start;
+			this.end = end;
 		}
 	}
 

@@ -160,7 +160,7 @@ namespace ZalvaVo
 					field.terms = new string[tokens.Count];
 					for (int t = 0; t < tokens.Count; t++)
 					{
-						field.terms[t] = ((Token)tokens[t]).Text;
+						field.terms[t] = ((Token)tokens[t]).text;
 					}
 				}
 			}

@@ -119,7 +119,7 @@ namespace ZalvaVo
 				{
 					foreach (Token token in analyzer.Tokenize(word))
 					{
-						parsed.terms.Add(new Term(field, token.Text));
+						parsed.terms.Add(new Term(field, token.text));
 					}
 				}
 			}

@@ -100,13 +100,13 @@ namespace ZalvaVo
 			int[] piece = new int[3];
 			foreach (Token token in tokens)
 			{
-				if (token.End - piece[0] > fragmentSize && token.Start > piece[0])
+				if (token.end - piece[0] > fragmentSize && token.start > piece[0])
 				{
-					piece[1] = token.Start;
+					piece[1] = token.start;
 					pieces.Add(piece);
-					piece = new int[] { token.Start, 0, 0 };
+					piece = new int[] { token.start, 0, 0 };
 				}
-				if (terms.Contains(token.Text))
+				if (terms.Contains(token.text))
 				{
 					piece[2]++;
 				}
@@ -152,11 +152,11 @@ namespace ZalvaVo
 			int at = start;
 			foreach (Token token in tokens)
 			{
-				if (token.Start >= start && token.End <= end && terms.Contains(token.Text))
+				if (token.start >= start && token.end <= end && terms.Contains(token.text))
 				{
-					marked.Append(text, at, token.Start - at).Append(pre);
-					marked.Append(text, token.Start, token.End - token.Start).Append(post);
-					at = token.End;
+					marked.Append(text, at, token.start - at).Append(pre);
+					marked.Append(text, token.start, token.end - token.start).Append(post);
+					at = token.end;
 				}
 			}
 			return marked.Append(text, at, end - at).ToString();

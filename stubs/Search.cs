@@ -33,10 +33,9 @@ namespace ZalvaVo
 			return String.CompareOrdinal(term, text) >= 0 && String.CompareOrdinal(term, last) <= 0;
 		}
 
-		/// <summary>How often the document's indexed field holds a term of this one.</summary>
-		internal int Frequency(Document document)
+		/// <summary>The terms of this one that the document's indexed field holds, as often as it holds them.</summary>
+		internal IEnumerable Held(Document document)
 		{
-			int count = 0;
 			foreach (Field f in document.fields)
 			{
 				if (f.isIndexed && f.name == field)
@@ -45,10 +44,20 @@ namespace ZalvaVo
 					{
 						if (Holds(term))
 						{
-							count++;
+							yield return term;
 						}
 					}
 				}
+			}
+		}
+
+		/// <summary>How often the document's indexed field holds a term of this one.</summary>
+		internal int Frequency(Document document)
+		{
+			int count = 0;
+			foreach (string term in Held(document))
+			{
+				count++;
 			}
 			return count;
 		}
@@ -70,19 +79,13 @@ namespace ZalvaVo
 			{
 				foreach (Document document in reader.segments.documents)
 				{
-					foreach (Field field in document.fields)
+					foreach (string held in term.Held(document))
 					{
-						if (!field.isIndexed || field.name != term.field)
+						string key = term.field + ":" + held;
+						if (!seen.Contains(key))
 						{
-							continue;
-						}
-						foreach (string held in field.terms)
-						{
-							if (term.Holds(held) && !seen.Contains(field.name + ":" + held))
-							{
-								seen[field.name + ":" + held] = held;
-								rewritten.terms.Add(new Term(field.name, held));
-							}
+							seen[key] = held;
+							rewritten.terms.Add(new Term(term.field, held));
 						}
 					}
 				}

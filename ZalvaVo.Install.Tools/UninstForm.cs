@@ -12,7 +12,6 @@ namespace ZalvaVo.Install.Tools
             {
                 return;
             }
-            Process oProcess = new Process();
             try
             {
                 ProcessStartInfo info = new ProcessStartInfo("IExplore.exe");

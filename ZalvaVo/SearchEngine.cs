@@ -61,8 +61,8 @@ namespace ZalvaVo
 			{	// creating a new index
   			    // Passing true creates an empty index at the path. The writer is closed at once,
   			    // and the engine stays Unknown until the first operation opens what it needs.
-  			    IndexWriter x = new IndexWriter(indexPath, (IAnalyzer)null, true);
-                x.Close();
+  			    IndexWriter newWriter = new IndexWriter(indexPath, null, true);
+                newWriter.Close();
 				System.GC.Collect();
 			}
 		}
@@ -129,7 +129,7 @@ namespace ZalvaVo
 		    		result.Add(fname);
 		    	}
 		    } 
-		    return (string [])result.ToArray(typeof(string));;
+		    return (string [])result.ToArray(typeof(string));
 		}
 		#endregion
 
@@ -179,8 +179,8 @@ namespace ZalvaVo
 		{
 			// Deletion goes through the reader, so any open writer or searcher is closed first.
 			_ChangeState(SearchEngineState.Read);
-		    Term t = new Term(fieldName, fieldValue);
-		    return reader.Delete(t);
+		    Term term = new Term(fieldName, fieldValue);
+		    return reader.Delete(term);
 		}
 
 		/// <summary>See <see cref="IndexReader.UndeleteAll"/>.</summary>
@@ -207,11 +207,11 @@ namespace ZalvaVo
 		internal Query _Parse(string queryString, string defaultField)
 		{
 	   		_ChangeState(SearchEngineState.Search);
-		    Query t = null;
-		    t = QueryParser.Parse(queryString, defaultField, (IAnalyzer)analyzer);
+		    Query query = null;
+		    query = QueryParser.Parse(queryString, defaultField, analyzer);
 		    // Needs the reader opened by the Search state entered above.
-		    t = t.Rewrite(reader);
-		    return t;
+		    query = query.Rewrite(reader);
+		    return query;
 		}
 
 
@@ -222,14 +222,14 @@ namespace ZalvaVo
 		public SearchResults ExecuteSearch(string query, string defaultField)
 		{
 			_ChangeState(SearchEngineState.Search);
-		    Query t = _Parse(query, defaultField);
+		    Query parsedQuery = _Parse(query, defaultField);
         	// The elapsed time covers the search and building the results, not parsing.
-        	DateTime s = System.DateTime.Now;
-		    Hits u = searcher.Search(t);
-			SearchResults result = new SearchResults(this, u);
+        	DateTime start = System.DateTime.Now;
+		    Hits hits = searcher.Search(parsedQuery);
+			SearchResults result = new SearchResults(this, hits);
 
-			result._Time = System.DateTime.Now - s;
-			result._Query = t;
+			result._Time = System.DateTime.Now - start;
+			result._Query = parsedQuery;
 			result._QueryString = query;
 			return result;
 		}
@@ -286,7 +286,7 @@ namespace ZalvaVo
 
 		internal void _BeginWrite()
 		{
-		    writer = new IndexWriter(indexPath, (IAnalyzer)analyzer, false);
+		    writer = new IndexWriter(indexPath, analyzer, false);
 		}
 
 		internal void _EndWrite()
@@ -341,7 +341,7 @@ namespace ZalvaVo
 			GC.SuppressFinalize(this);
 		}
 
-		internal void Dispose(bool disposing_)
+		internal void Dispose(bool disposing)
 		{
 			// Closes whatever writer, reader or searcher the current state holds.
 			_CloseState();

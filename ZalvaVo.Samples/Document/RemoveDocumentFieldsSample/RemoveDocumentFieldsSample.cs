@@ -33,12 +33,12 @@ namespace ZalvaVo.Samples.Document
 			
 			// document.GetFields(fieldName) returns null
 			// if document doesnt have fields with fieldName name
-			DocumentField[] tmp;
+			DocumentField[] searchFields;
 			Console.WriteLine("\nafter:");
 			// The null check is needed here, since after removal GetFields returns null rather
 			// than an empty array.
-			if((tmp = doc.GetFields(fieldName))!=null)
-				Console.WriteLine("\ttotal fields with '"+fieldName+"' name are: "+tmp.Length);
+			if((searchFields = doc.GetFields(fieldName))!=null)
+				Console.WriteLine("\ttotal fields with '"+fieldName+"' name are: "+searchFields.Length);
 			else
 				Console.WriteLine("\ttotal fields with '"+fieldName+"' name are: 0");
 			Console.WriteLine("\tdocument values for "+fieldName);

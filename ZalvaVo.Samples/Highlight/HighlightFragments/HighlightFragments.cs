@@ -13,7 +13,7 @@ namespace ZalvaVo.Samples.Highlight
 			SamplesHelper.CreateIndex();
 			
 			String query = "Micro* prog*";
-			String xpath = "title";
+			String defaultField = "title";
 			HighlightingSettings hs = null;
 
 			// Highlighting reads the description field, not the searched title field; the 3 and 40
@@ -21,7 +21,7 @@ namespace ZalvaVo.Samples.Highlight
 			hs = new HighlightingSettings("description", "[", "]", 3, 40);
 			using (SearchEngine se = new SearchEngine(SamplesHelper.GetIndexLocation()))
 			{
-				SearchResults sr = se.ExecuteSearch(query, xpath);
+				SearchResults sr = se.ExecuteSearch(query, defaultField);
 				// Settings are attached before enumeration so each result's ResultHighlight can
 				// use them.
 				sr.HighlightingSettings = hs;

@@ -13,12 +13,12 @@ namespace ZalvaVo.Samples.Index
 
             // The index is created first so this constructor has files to open; disposing the
             // engine at the end of the using block releases the index.
-            using (SearchEngine m_Search = new SearchEngine(SamplesHelper.GetIndexLocation()))
+            using (SearchEngine searchEngine = new SearchEngine(SamplesHelper.GetIndexLocation()))
             {
-                Console.WriteLine(" Total documents are: " + m_Search.Count);
+                Console.WriteLine(" Total documents are: " + searchEngine.Count);
                 
                 // Meaning of "1" is not shown here.
-                SearchResults retrievedDocuments = m_Search.ExecuteSearch("1", "magic");
+                SearchResults retrievedDocuments = searchEngine.ExecuteSearch("1", "magic");
                 Console.WriteLine(" Total retrieved documents are: " + retrievedDocuments.Count);
 
                 foreach (SearchResult document in retrievedDocuments)

@@ -15,31 +15,31 @@ namespace ZalvaVo.Samples.Index
 			
 			// Disposing the engine at the end of the block closes the index opened at this
 			// location.
-			using( SearchEngine _searchEngine = new SearchEngine( SamplesHelper.GetIndexLocation() ) )
+			using( SearchEngine searchEngine = new SearchEngine( SamplesHelper.GetIndexLocation() ) )
 			{
-				Console.WriteLine(" Total documents in index are: " + _searchEngine.Count );
+				Console.WriteLine(" Total documents in index are: " + searchEngine.Count );
 
 				// Let's get all the documents back
-				SamplesHelper.RetrieveDocuments( _searchEngine );
+				SamplesHelper.RetrieveDocuments( searchEngine );
 				
 				Console.WriteLine( "\nDelete 2 documents" );
 				// Deletes by matching the "id" field value, so both documents drop out of the
 				// count and listing below.
-				_searchEngine.Delete( "id", "2" );
-				_searchEngine.Delete( "id", "4" );				
+				searchEngine.Delete( "id", "2" );
+				searchEngine.Delete( "id", "4" );				
 
-				Console.WriteLine(" Total documents in index are: " + _searchEngine.Count );
+				Console.WriteLine(" Total documents in index are: " + searchEngine.Count );
 				
-				SamplesHelper.RetrieveDocuments( _searchEngine );
+				SamplesHelper.RetrieveDocuments( searchEngine );
 					
 				Console.WriteLine( "\nUndelete all" );
 				// Brings back every document deleted so far, not only ids 2 and 4, so the count
 				// and listing below should match the first pass.
-				_searchEngine.UndeleteAll();
+				searchEngine.UndeleteAll();
 
-				Console.WriteLine(" Total documents in index are: " + _searchEngine.Count );
+				Console.WriteLine(" Total documents in index are: " + searchEngine.Count );
 				
-				SamplesHelper.RetrieveDocuments( _searchEngine );
+				SamplesHelper.RetrieveDocuments( searchEngine );
 			}
 
 			Console.WriteLine( "Ok" );
